@@ -1,12 +1,11 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Content.PM;
 using AndroidX.AppCompat.App;
-using AndroidX.AppCompat.Widget;
 
 namespace CallaTia
 {
+    [Activity(Label = "CallaTia", MainLauncher = true, Theme = "@style/Theme.AppCompat.Light.NoActionBar")]
     public class MainActivity : AppCompatActivity
     {
         protected override void OnCreate(Bundle savedInstanceState)

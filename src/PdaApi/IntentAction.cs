@@ -13,5 +13,13 @@ namespace CallaTia.PdaApi
         /// Config scanner parameters
         /// </summary>
         public const string BAR_SCANCFG = "ACTION_BAR_SCANCFG";
+        /// <summary>
+        /// Start a read
+        /// </summary>
+        public const string SCANNER_TRIG = "nlscan.action.SCANNER_TRIG";
+        /// <summary>
+        /// Stop a read
+        /// </summary>
+        public const string STOP_SCAN = "nlscan.action.STOP_SCAN";
     }
 }

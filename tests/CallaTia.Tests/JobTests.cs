@@ -1,0 +1,116 @@
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Cleverence.Barcoding;
+using Cleverence.Barcoding.Perference.BarcodePreferenceActivity;
+using Cleverence.Barcoding.Remote;
+using System.Linq;
+using Xunit;
+
+namespace CallaTia.Tests
+{
+    /// <summary>
+    /// One test a job, through the service, the scanner and the broadcasts to the scan engine.
+    /// </summary>
+    public class JobTests
+    {
+        static readonly View.KeyEventArgs Trigger = new View.KeyEventArgs(Keycode.TvNetwork, new KeyEvent());
+        static readonly string[] TriggerModes = { "TRIGGER_MODE_MAIN", "TRIGGER_MODE_LEFT", "TRIGGER_MODE_RIGHT", "TRIGGER_MODE_BLACK" };
+
+        [Fact]
+        public void Initialize_sends_the_scanner_defaults_and_the_barcode_types()
+        {
+            Plugin.Engine.ScannerConfig.Clear();
+            Plugin.Engine.BarcodeConfig.Clear();
+            new Plugin();
+            Assert.Equal(3, Plugin.Engine.ScannerConfig["EXTRA_SCAN_MODE"]);
+            Assert.Equal(0, Plugin.Engine.ScannerConfig["TRIGGER_MODE_MAIN"]);
+            Assert.Equal(9000L, Plugin.Engine.ScannerConfig["SCAN_TIMEOUT"]);
+            Assert.Equal("1", Plugin.Symbology("CODE128", "Enable"));
+            Assert.Equal("1", Plugin.Symbology("UPCA", "Digit2"));
+        }
+
+        [Fact]
+        public void Trigger_reads_and_the_host_gets_the_barcode()
+        {
+            var plugin = new Plugin();
+            plugin.Scanner.TurnOn();
+            plugin.Scanner.GlobalKeyDown(Trigger);
+            Assert.True(Plugin.Engine.Reading);
+            Plugin.Engine.Read("4601234567893", 8);
+            Assert.True(plugin.Scans.TryTake(out var scan, 5000));
+            Assert.Equal(("4601234567893", BarcodeType.EAN13), scan);
+            Assert.False(plugin.Scanner.IsTurnedOn);
+
+            plugin.Scanner.TurnOn();
+            Plugin.Engine.SendBroadcast(new Intent("nlscan.action.SCANNER_RESULT").PutExtra("SCAN_STATE", "fail"));
+            Assert.True(plugin.Scanner.IsTurnedOn);
+            Assert.False(plugin.Scans.TryTake(out _, 200));
+
+            plugin.Scanner.GlobalKeyDown(Trigger);
+            plugin.Scanner.GlobalKeyUp(Trigger);
+            Assert.False(Plugin.Engine.Reading);
+
+            plugin.Scanner.TurnOff();
+            plugin.Scanner.GlobalKeyDown(Trigger);
+            Assert.False(Plugin.Engine.Reading);
+            plugin.Service.OnUnbind(Plugin.BindIntent);
+        }
+
+        [Fact]
+        public void Barcode_types_reach_the_terminal()
+        {
+            var plugin = new Plugin();
+            plugin.Scanner.EnableBarcodeType(BarcodeType.QR, true);
+            Assert.Equal("1", Plugin.Symbology("QR", "Enable"));
+            Assert.Equal("0", Plugin.Symbology("CODE128", "Enable"));
+            Assert.Equal("0", Plugin.Symbology("EAN13", "Enable"));
+
+            plugin.Scanner.DisableBarcodeType(BarcodeType.QR);
+            Assert.Equal("0", Plugin.Symbology("QR", "Enable"));
+
+            plugin.Scanner.EnableDefaultBarcodeTypes();
+            Assert.Equal("1", Plugin.Symbology("CODE128", "Enable"));
+            plugin.Service.OnUnbind(Plugin.BindIntent);
+        }
+
+        [Fact]
+        public void Saved_settings_come_back_and_the_next_scanner_loads_them()
+        {
+            new Plugin().Scanner.ShowSettings();
+            var screen = Assert.IsType<SettingsActivity>(Activity.Top);
+            Assert.True(screen.Settings.Single(s => s.Type == BarcodeType.Code128).Value);
+            screen.Settings.Single(s => s.Type == BarcodeType.Aztec).Value = false;
+            screen.Save();
+
+            new Plugin(initialize: false).Scanner.ShowSettings();
+            var next = Assert.IsType<SettingsActivity>(Activity.Top);
+            Assert.NotSame(screen, next);
+            Assert.False(next.Settings.Single(s => s.Type == BarcodeType.Aztec).Value);
+        }
+
+        [Fact]
+        public void Disconnect_hands_the_triggers_back_and_connect_restores_on()
+        {
+            var plugin = new Plugin();
+            plugin.Scanner.TurnOn();
+            Assert.True(plugin.Scanner.DisconnectFromDecoder());
+            foreach (var trigger in TriggerModes)
+                Assert.Equal(1, Plugin.Engine.ScannerConfig[trigger]);
+
+            plugin.Scanner.TurnOff();
+            Assert.True(plugin.Scanner.ConnectToDecoder());
+            foreach (var trigger in TriggerModes)
+                Assert.Equal(0, Plugin.Engine.ScannerConfig[trigger]);
+            Assert.True(plugin.Scanner.IsTurnedOn);
+            plugin.Service.OnUnbind(Plugin.BindIntent);
+        }
+
+        [Fact]
+        public void Main_screen_opens_with_its_layout()
+        {
+            new Context().StartActivity(new Intent(new Context(), typeof(MainActivity)));
+            Assert.Equal(Resource.Layout.activity_main, Assert.IsType<MainActivity>(Activity.Top).ContentView);
+        }
+    }
+}
