@@ -24,6 +24,11 @@ namespace CallaTia
                 };
         }
 
+        protected override string GetSystemSerialNumber()
+        {
+            return Android.OS.Build.Serial;
+        }
+
         public override string GetModelAndCode()
         {
             string serial = GetSystemSerialNumber();

@@ -81,8 +81,7 @@ namespace CallaTia
         protected override void Dispose(bool disposing)
         {
             TurnOn();
-            if (_scanDataReceiver != null)
-                context.UnregisterReceiver(_scanDataReceiver);
+            UnregisterScanDataReceiverIfNeeded();
             base.Dispose(disposing);
         }
 

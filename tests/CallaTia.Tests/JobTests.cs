@@ -17,6 +17,28 @@ namespace CallaTia.Tests
         static readonly View.KeyEventArgs Trigger = new View.KeyEventArgs(Keycode.TvNetwork, new KeyEvent());
         static readonly string[] TriggerModes = { "TRIGGER_MODE_MAIN", "TRIGGER_MODE_LEFT", "TRIGGER_MODE_RIGHT", "TRIGGER_MODE_BLACK" };
 
+        static RemoteBarcodeDeviceBase DeviceOf(string model, string serial)
+        {
+            Android.OS.Build.Model = model;
+            Android.OS.Build.Serial = serial;
+            return new NLSMT_Service().OnBind(Plugin.BindIntent).Device;
+        }
+
+        [Fact]
+        public void Binding_gives_the_device_of_the_model()
+        {
+            var mt90 = DeviceOf("NLS-MT90", "MT90502WE8A00784");
+            Assert.Equal("MT90-MT90502WE8A00784", mt90.GetModelAndCode());
+            Assert.Equal("CALLANEX", mt90.GetManufacturer());
+            Assert.False(mt90.HasArrows || mt90.HasKeyboard || mt90.HasNumericKeyboard);
+
+            Assert.Equal("MT66-ABC123", DeviceOf("NLS-MT66", "MT66ABC123").GetModelAndCode());
+
+            var other = DeviceOf("NLS-MT67", "MT67XYZ");
+            Assert.Equal(typeof(NLSMT_MobileComputer), other.GetType());
+            Assert.True(other.HasKeyboard);
+        }
+
         [Fact]
         public void Initialize_sends_the_scanner_defaults_and_the_barcode_types()
         {
@@ -104,6 +126,20 @@ namespace CallaTia.Tests
                 Assert.Equal(0, Plugin.Engine.ScannerConfig[trigger]);
             Assert.True(plugin.Scanner.IsTurnedOn);
             plugin.Service.OnUnbind(Plugin.BindIntent);
+        }
+
+        [Fact]
+        public void Unbind_stops_the_service_and_lets_go_of_the_receivers()
+        {
+            var plugin = new Plugin();
+            plugin.Scanner.DisconnectFromDecoder();
+            plugin.Service.OnUnbind(Plugin.BindIntent);
+            Assert.True(plugin.Service.Stopped);
+
+            Assert.True(plugin.Scanner.IsTurnedOn);
+            Plugin.Engine.SendBroadcast(new Intent("nlscan.action.SCANNER_RESULT").PutExtra("SCAN_STATE", "ok").PutExtra("SCAN_BARCODE1", "123"));
+            Assert.True(plugin.Scanner.IsTurnedOn);
+            Assert.False(plugin.Scans.TryTake(out _, 200));
         }
 
         [Fact]
