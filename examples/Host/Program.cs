@@ -79,14 +79,15 @@ while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
                     Console.WriteLine($"setting: {setting.Type} {setting.Value}");
             break;
         case "set" when words.Length == 3 && bool.TryParse(words[2], out var value):
-            var atom = (Activity.Top as SettingsActivity)?.Settings.FirstOrDefault(s => s.Type == type);
+            var screen = Activity.Top as SettingsActivity;
+            var atom = screen?.Settings.FirstOrDefault(s => s.Type == type);
             if (atom == null)
             {
                 Console.WriteLine($"not in an open settings screen: {type}");
                 break;
             }
             atom.Value = value;
-            ((SettingsActivity)Activity.Top).Save();
+            screen.Save();
             Console.WriteLine($"saved: {type} {value}");
             break;
         case "connect":
@@ -115,5 +116,5 @@ while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
         Console.WriteLine($"ok, scanner on={scanner.IsTurnedOn}");
 }
 service.OnUnbind(bindIntent);
-Console.WriteLine($"unbound, service stopped={((Service)service).Stopped}");
+Console.WriteLine($"unbound, service stopped={service.Stopped}");
 return 0;
