@@ -23,6 +23,7 @@ namespace CallaTia
 
         protected ScanBarcodeReceiver _scanDataReceiver;
         protected IntentFilter _scanDataIntentFilter;
+        NLSMT_SettingsReceiver _settingsReceiver;
 
         protected volatile bool _isRegisteredReceiver;
         protected volatile bool _turnedOn;
@@ -80,8 +81,9 @@ namespace CallaTia
 
         protected override void Dispose(bool disposing)
         {
-            TurnOn();
+            TurnOff();
             UnregisterScanDataReceiverIfNeeded();
+            UnregisterSettingsReceiverIfNeeded();
             base.Dispose(disposing);
         }
 
@@ -136,7 +138,7 @@ namespace CallaTia
                 var intent = new Intent(context, typeof(Cleverence.Barcoding.Perference.BarcodePreferenceActivity.SettingsActivity));
                 intent.PutExtra("xml", xml);
                 intent.SetFlags(ActivityFlags.PreviousIsTop);//add flags https://developer.android.com/reference/android/content/Intent.html
-                intent.SetFlags(ActivityFlags.NewTask);
+                intent.AddFlags(ActivityFlags.NewTask);
                 context.StartActivity(intent);
             }
             catch (Exception ex)
@@ -308,9 +310,10 @@ namespace CallaTia
         void InitDevice()
         {
             // Settings Receiver
-            var nlsmtSettingsReceiver = new NLSMT_SettingsReceiver();
-            nlsmtSettingsReceiver.SettingsReciverEvent += ApplySettingsFromReceive;
-            context.RegisterReceiver(nlsmtSettingsReceiver, new IntentFilter("com.cleverence.SCANNER_SET_SETTINGS"));
+            UnregisterSettingsReceiverIfNeeded();
+            _settingsReceiver = new NLSMT_SettingsReceiver();
+            _settingsReceiver.SettingsReciverEvent += ApplySettingsFromReceive;
+            context.RegisterReceiver(_settingsReceiver, new IntentFilter("com.cleverence.SCANNER_SET_SETTINGS"));
 
 
 
@@ -336,6 +339,14 @@ namespace CallaTia
             {
                 context.UnregisterReceiver(_scanDataReceiver);
                 _isRegisteredReceiver = false;
+            }
+        }
+        void UnregisterSettingsReceiverIfNeeded()
+        {
+            if (_settingsReceiver != null)
+            {
+                context.UnregisterReceiver(_settingsReceiver);
+                _settingsReceiver = null;
             }
         }
 

@@ -96,6 +96,8 @@ namespace Android.Content
             Flags = flags;
             return this;
         }
+
+        public Intent AddFlags(ActivityFlags flags) => SetFlags(Flags | flags);
     }
 
     public class SharedPreferences

@@ -4,7 +4,9 @@ using Android.Views;
 using Cleverence.Barcoding;
 using Cleverence.Barcoding.Perference.BarcodePreferenceActivity;
 using Cleverence.Barcoding.Remote;
+using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 namespace CallaTia.Tests
@@ -101,6 +103,7 @@ namespace CallaTia.Tests
         {
             new Plugin().Scanner.ShowSettings();
             var screen = Assert.IsType<SettingsActivity>(Activity.Top);
+            Assert.Equal(ActivityFlags.PreviousIsTop | ActivityFlags.NewTask, screen.Intent.Flags);
             Assert.True(screen.Settings.Single(s => s.Type == BarcodeType.Code128).Value);
             screen.Settings.Single(s => s.Type == BarcodeType.Aztec).Value = false;
             screen.Save();
@@ -132,14 +135,32 @@ namespace CallaTia.Tests
         public void Unbind_stops_the_service_and_lets_go_of_the_receivers()
         {
             var plugin = new Plugin();
+            plugin.Scanner.TurnOn();
+            plugin.Scanner.GlobalKeyDown(Trigger);
             plugin.Scanner.DisconnectFromDecoder();
             plugin.Service.OnUnbind(Plugin.BindIntent);
             Assert.True(plugin.Service.Stopped);
+            Assert.False(Plugin.Engine.Reading);
 
-            Assert.True(plugin.Scanner.IsTurnedOn);
+            plugin.Scanner.TurnOn();
             Plugin.Engine.SendBroadcast(new Intent("nlscan.action.SCANNER_RESULT").PutExtra("SCAN_STATE", "ok").PutExtra("SCAN_BARCODE1", "123"));
             Assert.True(plugin.Scanner.IsTurnedOn);
             Assert.False(plugin.Scans.TryTake(out _, 200));
+
+            var unbound = Unbound();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(unbound.IsAlive);
+        }
+
+        /// <summary>A scanner initialized twice, then unbound: only a receiver it failed to let go of could keep it.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static WeakReference Unbound()
+        {
+            var plugin = new Plugin();
+            plugin.Scanner.Initialize();
+            plugin.Service.OnUnbind(Plugin.BindIntent);
+            return new WeakReference(plugin.Scanner);
         }
 
         [Fact]
