@@ -7,7 +7,7 @@ using Xunit;
 namespace CallaTia.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on.
+    /// The rules the scanner rests on.
     /// </summary>
     public class RuleTests
     {

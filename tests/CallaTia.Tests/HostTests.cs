@@ -12,9 +12,9 @@ using Xunit;
 namespace CallaTia.Tests
 {
     /// <summary>
-    /// One test a job, through the service, the scanner and the broadcasts to the scan engine.
+    /// What the host does with the plug-in, through the service, the scanner and the broadcasts to the scan engine.
     /// </summary>
-    public class JobTests
+    public class HostTests
     {
         static readonly View.KeyEventArgs Trigger = new View.KeyEventArgs(Keycode.TvNetwork, new KeyEvent());
         static readonly string[] TriggerModes = { "TRIGGER_MODE_MAIN", "TRIGGER_MODE_LEFT", "TRIGGER_MODE_RIGHT", "TRIGGER_MODE_BLACK" };
