@@ -18,9 +18,9 @@ namespace CallaTia
         private const string SCAN_PROCESS_EXCEPTION_MESSAGE = "Error processing scan result";
 
         private NLSMT_Scanner _owner;
-        public ScanBarcodeReceiver(NLSMT_Scanner _owner)
+        public ScanBarcodeReceiver(NLSMT_Scanner owner)
         {
-            this._owner = _owner;
+            _owner = owner;
         }
 
         public override void OnReceive(Context context, Intent intent)
